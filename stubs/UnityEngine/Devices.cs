@@ -40,7 +40,7 @@ namespace UnityEngine
 		// The host's: a gamepad axis or button, kept until changed
 		public static void SetAxis(string axisName, float value)
 		{
-			GetAxis(axisName);
+			GetAxis(axisName);//throws for a name that is not set up
 			axes[axisName] = value;
 		}
 
