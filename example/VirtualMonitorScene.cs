@@ -41,8 +41,8 @@ public static class VirtualMonitorScene
 		monitor.AddComponent<VirtualMonitorControler>();
 		monitor.AddComponent<ChangeSizeWithGamepad>().VirtualMonitor = monitor;
 		monitor.AddComponent<RotateWith_L2_R2>();
-		NewCorner("TopLeft", -0.08f, 0.045f, WriteLocationInTextUI.valueToSendType.Top, WriteLocationInTextUI.valueToSendType.Left);
-		NewCorner("BottomRight", 0.08f, -0.045f, WriteLocationInTextUI.valueToSendType.Botom, WriteLocationInTextUI.valueToSendType.Right);
+		NewCorner("TopLeft", monitor, canvas, -0.08f, 0.045f, WriteLocationInTextUI.valueToSendType.Top, WriteLocationInTextUI.valueToSendType.Left);
+		NewCorner("BottomRight", monitor, canvas, 0.08f, -0.045f, WriteLocationInTextUI.valueToSendType.Botom, WriteLocationInTextUI.valueToSendType.Right);
 
 		//buttons to the right (+) and left (-) of the monitor, the ones that press on sight outermost
 		Text textControl = NewText("textControl", canvas);
@@ -72,16 +72,16 @@ public static class VirtualMonitorScene
 	}
 
 	// A corner of the monitor that tells the canvas where it is on the screen
-	static void NewCorner(string name, float x, float y, params WriteLocationInTextUI.valueToSendType[] valuesToSend)
+	static void NewCorner(string name, GameObject monitor, GameObject canvas, float x, float y, params WriteLocationInTextUI.valueToSendType[] valuesToSend)
 	{
 		GameObject corner = new GameObject(name);
-		corner.transform.parent = GameObject.Find("VirtualMonitor").transform;
+		corner.transform.parent = monitor.transform;
 		corner.transform.localPosition = new Vector3(x, y, 0);
 		WriteLocationInTextUI location = corner.AddComponent<WriteLocationInTextUI>();
-		location.txtWorldCoords = NewText("txtWorldCoords" + name, GameObject.Find("Canvas"));
-		location.txtScreenCoords = NewText("txtScreenCoords" + name, GameObject.Find("Canvas"));
+		location.txtWorldCoords = NewText("txtWorldCoords" + name, canvas);
+		location.txtScreenCoords = NewText("txtScreenCoords" + name, canvas);
 		location.cameraAtached = Camera.main;
-		location.dataReciever = GameObject.Find("Canvas");
+		location.dataReciever = canvas;
 		location.valuesToSend = valuesToSend;
 	}
 

@@ -80,8 +80,9 @@ namespace UnityEngine
 			List<T> found = new List<T>();
 			foreach(GameObject gameObject in scene)
 			{
-				if(gameObject.activeInHierarchy && gameObject.GetComponent<T>() != null)
-					found.Add(gameObject.GetComponent<T>());
+				T component = gameObject.GetComponent<T>();
+				if(gameObject.activeInHierarchy && component != null)
+					found.Add(component);
 			}
 			return found.ToArray();
 		}
