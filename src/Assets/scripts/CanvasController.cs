@@ -47,8 +47,7 @@ public class CanvasController : MonoBehaviour {
 		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
 		float ms = deltaTime * 1000.0f;
 		float fps = 1.0f / deltaTime;
-		string text = string.Format("{0:0.0} ms ({1:0.} fps)", ms, fps);
-		txtFPSecond.text = text;
+		txtFPSecond.text = string.Format("{0:0.0} ms ({1:0.} fps)", ms, fps);
 
 		if(count > 10)//if it takes inicializating time, then, leave..
 		{
